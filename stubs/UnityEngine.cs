@@ -56,12 +56,6 @@ namespace UnityEngine
 			copy.transform.localPosition = position;
 			return copy;
 		}
-		internal Component CopyTo(GameObject owner)
-		{
-			Component copy = (Component)MemberwiseClone();
-			copy.gameObject = owner;
-			return copy;
-		}
 	}
 
 	public class GameObject : Object
@@ -133,6 +127,12 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public string tag => gameObject.tag;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
+		internal Component CopyTo(GameObject owner)
+		{
+			Component copy = (Component)MemberwiseClone();
+			copy.gameObject = owner;
+			return copy;
+		}
 	}
 
 	/// <summary>Plain placement: the world position is the parents' positions plus the local one.</summary>
