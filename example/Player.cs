@@ -2,7 +2,6 @@
 // It builds the two levels in code, runs the scripts' messages frame by frame and takes a click a
 // line from standard input: a line names the object to click, an empty line runs a frame with none.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -41,18 +40,17 @@ public static class Player
 	}
 
 	/// <summary>Clicks the first active object of that name whose collider is on and not shrunk to zero.</summary>
-	public static bool Click(string name)
+	public static void Click(string name)
 	{
 		GameObject hit = GameObject.Active().FirstOrDefault(g => g.name == name && g.GetComponent<Collider2D>() is Collider2D c
 			&& c.enabled && c.bounds.size.x != 0 && c.bounds.size.y != 0);
 		if (hit == null)
 		{
 			Console.WriteLine("nothing to click: " + name);
-			return false;
+			return;
 		}
 		hit.SendMessage("OnMouseDown");
 		hit.SendMessage("OnMouseUp");
-		return true;
 	}
 
 	static void Send(string message)

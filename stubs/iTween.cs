@@ -8,7 +8,7 @@ public class iTween : MonoBehaviour
 	float time, elapsed;
 
 	/// <summary>Sets the target's scale to amount at once and brings it back to the scale it had over
-	/// time seconds. A press during a tween keeps the scale that the first press left.</summary>
+	/// time seconds. A press during a tween still brings it back to the scale it had before the first press.</summary>
 	public static void ScaleFrom(GameObject target, Vector3 amount, float time)
 	{
 		iTween tween = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
