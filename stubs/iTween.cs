@@ -7,12 +7,12 @@ public class iTween : MonoBehaviour
 	Vector3 from, to;
 	float time, elapsed;
 
-	/// <summary>Sets the target's scale to amount at once and brings it back to the scale it had over
-	/// time seconds. A press during a tween still brings it back to the scale it had before the first press.</summary>
+	/// <summary>Sets the target's scale to amount at once and brings it back to the scale it had when
+	/// called over time seconds.</summary>
 	public static void ScaleFrom(GameObject target, Vector3 amount, float time)
 	{
 		iTween tween = target.GetComponent<iTween>() ?? target.AddComponent<iTween>();
-		if (tween.elapsed >= tween.time) tween.to = target.transform.localScale;
+		tween.to = target.transform.localScale;
 		tween.from = amount;
 		tween.time = time;
 		tween.elapsed = 0;

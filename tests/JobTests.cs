@@ -192,5 +192,9 @@ public class JobTests
 		Player.Frame();
 		Player.Frame();
 		Assert.Equal(one, button.localScale);
+		Player.Frame("Bed1");
+		Player.Frame("Bed1");
+		for (int i = 0; i < 4; i++) Player.Frame();
+		Assert.Equal(one, button.localScale);
 	}
 }
