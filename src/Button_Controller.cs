@@ -38,14 +38,14 @@ public class Button_Controller : MonoBehaviour {
 		}
 	}
 
-	void LikeAndRate(bool a)
+	void LikeAndRate(bool active)
 	{
 		// GameObject.Find only sees active objects, so RL must stay active; FindChild also reaches
 		// inactive children, so the buttons can be switched back on.
 		GameObject btn_rate = GameObject.Find ("RL").transform.FindChild ("btn_rate").gameObject;
-		btn_rate.SetActive (a);
+		btn_rate.SetActive (active);
 		GameObject btn_like = GameObject.Find ("RL").transform.FindChild ("btn_like").gameObject;
-		btn_like.SetActive (a);
+		btn_like.SetActive (active);
 	}
 
 }

@@ -168,11 +168,11 @@ public class Controller : MonoBehaviour
 		btnNext.transform.localScale = new Vector3 (1,1,1);
 	}
 
-	void LikeAndRate(bool a)
+	void LikeAndRate(bool active)
 	{
 		GameObject btn_rate = GameObject.Find ("RL").transform.FindChild ("btn_rate").gameObject;
-		btn_rate.SetActive (a);
+		btn_rate.SetActive (active);
 		GameObject btn_like = GameObject.Find ("RL").transform.FindChild ("btn_like").gameObject;
-		btn_like.SetActive (a);
+		btn_like.SetActive (active);
 	}
 }
