@@ -153,16 +153,16 @@ public class Controller : MonoBehaviour
 	/// </summary>
 	void Check_Show()
 	{
-		GameObject[] _button = GameObject.FindGameObjectsWithTag ("Button");
-		foreach (GameObject buttons in _button) 
+		GameObject[] buttons = GameObject.FindGameObjectsWithTag ("Button");
+		foreach (GameObject button in buttons) 
 		{
-			buttons.GetComponent<Collider2D>().enabled = false;
+			button.GetComponent<Collider2D>().enabled = false;
 		}
 		
-		GameObject[] _icons = GameObject.FindGameObjectsWithTag ("_icon");
-		foreach (GameObject icons in _icons) 
+		GameObject[] icons = GameObject.FindGameObjectsWithTag ("_icon");
+		foreach (GameObject icon in icons) 
 		{
-			icons.SetActive (false);
+			icon.SetActive (false);
 		}
 		// btnNext is revealed by scale, so it stays findable by name while hidden.
 		btnNext.transform.localScale = new Vector3 (1,1,1);
